@@ -489,7 +489,8 @@ namespace Renraro.ListTool
             SqlUtil sql = new SqlUtil();
             string colName;
             bool and = false;
-            if (_cond.OptionFilterConbine == FilterConbine.And)
+            //削除する行の条件なので、ANDの絞込み（すべて満たす行を残す）は条件をORで結ぶ
+            if (_cond.OptionFilterConbine == FilterConbine.Or)
             {
                 and = true;
             }

@@ -788,6 +788,10 @@ namespace Renraro.ListTool
                 fromNode.AppendChild(xml.CreateTextNode(file.EncodingName));
                 fromFile.AppendChild(fromNode);
 
+                fromNode = xml.CreateElement("file_type");
+                fromNode.AppendChild(xml.CreateTextNode(file.FileType));
+                fromFile.AppendChild(fromNode);
+
                 fromFiles.AppendChild(fromFile);
             }
 
@@ -1544,7 +1548,7 @@ namespace Renraro.ListTool
                 i = 0;
                 foreach (ListToolColumnPre col in this.OptionPreColumns)
                 {
-                    if (!col.RemoveSpace && !col.RemoveTab && !col.URLEncode && col.ZenkakuHankaku == ZenkakuHankaku.Non)
+                    if (!col.RemoveSpace && !col.RemoveTab && !col.URLEncode && col.ZenkakuHankaku == ZenkakuHankaku.Kara)
                     {
                         OutPutErrorMessage(name + ":前処理が何も指定されていません。", isCommand, form);
                         if (!isCommand) { this.ErrorFocus(form, form.checkTab3Pre, form.tabPage3, form.dgvTab3Pre, form.dgvTab3Pre[form.dgvPreCheckSpaceDelete.Index, i]); }

@@ -31,5 +31,13 @@ namespace Renraro.ListTool
 		/// ファイルタイプ
 		/// </summary>
 		public string FileType = "";
+
+		/// <summary>
+		/// フルパス（未指定かどうかの判定に使う）
+		/// </summary>
+		public override string ToString()
+		{
+			return FullName;
+		}
 	}
 }

@@ -561,7 +561,8 @@ namespace Renraro.ListTool
             String columnName;
             Boolean and = false;
 
-            if (this._cond.OptionFilterConbine == Renraro.ListTool.Condition.Combine.AND)
+            //削除する行の条件なので、ANDの絞込み（すべて満たす行を残す）は条件をORで結ぶ
+            if (this._cond.OptionFilterConbine == FilterConbine.Or)
             {
                 and = true;
             }

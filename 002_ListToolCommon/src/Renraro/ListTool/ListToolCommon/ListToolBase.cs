@@ -859,7 +859,7 @@ namespace Renraro.ListTool
             str = str.Replace("（税）", "(税)");
             str = str.Replace("（相）", "(相)");
 
-            if (companyNameUnify == CompanyNameUnifyType.ShowakuKanji)
+            if (companyNameUnify == CompanyNameUnifyType.Full)
             {
                 fromTo[0] = 0;
                 fromTo[1] = 2;

@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Forms;
+
+namespace Renraro.ListTool
+{
+	/// <summary>
+	/// 起動中に表示するスプラッシュ画面
+	/// </summary>
+	/// <remarks>
+	/// メニュー画面の初期化中に Show() で表示し、初期化が終わったら Close() で閉じる。
+	/// </remarks>
+	public partial class FormSplash : FormBase
+	{
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		public FormSplash()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// 表示されたら、すぐに描画する
+		/// </summary>
+		/// <remarks>
+		/// 表示中は呼び出し元が初期化処理を続けメッセージを処理しないため、ここで描画しておく。
+		/// </remarks>
+		private void FormSplash_VisibleChanged(object sender, EventArgs e)
+		{
+			if (this.Visible)
+			{
+				this.Refresh();
+			}
+		}
+	}
+}
