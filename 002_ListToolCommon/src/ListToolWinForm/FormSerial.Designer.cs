@@ -56,13 +56,13 @@ namespace Renraro.ListTool
 			// 
 			this.labelNote.Location = new System.Drawing.Point(18, 72);
 			this.labelNote.Name = "labelNote";
-			this.labelNote.Size = new System.Drawing.Size(382, 36);
+			this.labelNote.Size = new System.Drawing.Size(382, 52);
 			this.labelNote.TabIndex = 2;
 			this.labelNote.Text = "購入時にお知らせしたシリアル番号を入力して「認証」を押してください。\r\n空のまま認証すると、登録されているライセンスを削除します。";
 			// 
 			// buttonCertify
 			// 
-			this.buttonCertify.Location = new System.Drawing.Point(234, 118);
+			this.buttonCertify.Location = new System.Drawing.Point(234, 134);
 			this.buttonCertify.Name = "buttonCertify";
 			this.buttonCertify.Size = new System.Drawing.Size(80, 29);
 			this.buttonCertify.TabIndex = 3;
@@ -73,7 +73,7 @@ namespace Renraro.ListTool
 			// buttonClose
 			// 
 			this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonClose.Location = new System.Drawing.Point(320, 118);
+			this.buttonClose.Location = new System.Drawing.Point(320, 134);
 			this.buttonClose.Name = "buttonClose";
 			this.buttonClose.Size = new System.Drawing.Size(80, 29);
 			this.buttonClose.TabIndex = 4;
@@ -86,7 +86,7 @@ namespace Renraro.ListTool
 			this.AcceptButton = this.buttonCertify;
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.CancelButton = this.buttonClose;
-			this.ClientSize = new System.Drawing.Size(420, 162);
+			this.ClientSize = new System.Drawing.Size(420, 178);
 			this.Controls.Add(this.buttonClose);
 			this.Controls.Add(this.buttonCertify);
 			this.Controls.Add(this.labelNote);

@@ -30,6 +30,7 @@ namespace Renraro.ListTool
 			if (this.Visible)
 			{
 				this.Refresh();
+				Application.DoEvents();
 			}
 		}
 	}

@@ -57,7 +57,7 @@ namespace Renraro.ListTool
 			this.labelEdition.Name = "labelEdition";
 			this.labelEdition.Size = new System.Drawing.Size(278, 20);
 			this.labelEdition.TabIndex = 2;
-			this.labelEdition.Text = "試用版";
+			this.labelEdition.Text = "ライセンス：試用版";
 			// 
 			// buttonOK
 			// 

@@ -46,11 +46,11 @@ namespace Renraro.ListTool
 
 			if (LicenceUtil.GetLicenceInfo().IsProduct)
 			{
-				labelEdition.Text = "製品版";
+				labelEdition.Text = "ライセンス：製品版";
 			}
 			else
 			{
-				labelEdition.Text = "試用版";
+				labelEdition.Text = "ライセンス：試用版";
 			}
 		}
 

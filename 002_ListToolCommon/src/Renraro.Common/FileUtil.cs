@@ -51,9 +51,13 @@ namespace Renraro.Common
 
         /// <summary>ファイルの文字コードを判別する</summary>
         /// <param name="path">ファイルのパス</param>
-        /// <returns>"UTF-8"、"Shift_JIS"、判別できない場合は""</returns>
+        /// <returns>"UTF-8"、"Shift_JIS"、判別できない（読めない）場合は""</returns>
         public static string HanbetuEncoding(string path)
         {
+            if (!CheckReadable(path))
+            {
+                return "";
+            }
             byte[] bytes = File.ReadAllBytes(path);
             if (CheckUTF8Bom(path) || CanDecodeUtf8(bytes))
             {
@@ -102,10 +106,14 @@ namespace Renraro.Common
 
         /// <summary>UTF-8のBOMがあるかどうか</summary>
         /// <param name="path">ファイルのパス</param>
-        /// <returns>BOMがあればtrue</returns>
+        /// <returns>BOMがあればtrue（読めない場合はfalse）</returns>
         public static bool CheckUTF8Bom(string path)
         {
             byte[] bom = new byte[3];
+            if (!CheckReadable(path))
+            {
+                return false;
+            }
             using (FileStream fs = File.OpenRead(path))
             {
                 return fs.Read(bom, 0, 3) == 3 && bom[0] == 0xEF && bom[1] == 0xBB && bom[2] == 0xBF;

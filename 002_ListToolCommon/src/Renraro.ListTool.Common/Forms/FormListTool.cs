@@ -794,6 +794,10 @@ namespace Renraro.ListTool
 		{
 			DataGridViewRow row;
 
+			//進捗表示をクリア
+			labelProgress.Text = "";
+			progressBarExec.Value = 0;
+
 			//1：取り込みファイル
 			dgvTab1FileFrom.Rows.Clear();
 			foreach (ListoolFile file in cond.FromFiles)
@@ -1086,7 +1090,7 @@ namespace Renraro.ListTool
 
 			//完了（コマンド版と同じ文言）
 			string message = GetCompleteMessage(cond, trialEnd);
-			labelProgress.Text = message;
+			labelProgress.Text = message.Replace("\n", " ");
 			if (!_autoExec)
 			{
 				MessageUtil.Infomation(this, message, this.Text);
