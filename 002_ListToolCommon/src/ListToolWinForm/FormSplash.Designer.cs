@@ -67,7 +67,6 @@ namespace Renraro.ListTool
 			this.Name = "FormSplash";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.VisibleChanged += new System.EventHandler(this.FormSplash_VisibleChanged);
 			this.ResumeLayout(false);
 
 		}

@@ -20,18 +20,17 @@ namespace Renraro.ListTool
 		}
 
 		/// <summary>
-		/// 表示されたら、すぐに描画する
+		/// 表示して、すぐに描画する
 		/// </summary>
 		/// <remarks>
-		/// 表示中は呼び出し元が初期化処理を続けメッセージを処理しないため、ここで描画しておく。
+		/// 表示中は呼び出し元が初期化処理を続けメッセージを処理しないため、
+		/// 表示した直後にここで描画しておく（Mono では描画イベントの処理も必要）。
 		/// </remarks>
-		private void FormSplash_VisibleChanged(object sender, EventArgs e)
+		public new void Show()
 		{
-			if (this.Visible)
-			{
-				this.Refresh();
-				Application.DoEvents();
-			}
+			base.Show();
+			this.Refresh();
+			Application.DoEvents();
 		}
 	}
 }
