@@ -188,6 +188,11 @@ namespace Renraro.Common
             {
                 return;
             }
+            if (_session.Transaction != null)
+            {
+                _session.Transaction.Dispose();
+                _session.Transaction = null;
+            }
             _session.Connection.Dispose();
             _session.Connection = null;
         }

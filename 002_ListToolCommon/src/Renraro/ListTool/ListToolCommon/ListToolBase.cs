@@ -1008,6 +1008,8 @@ namespace Renraro.ListTool
         protected void PreBulk(Dictionary<string, object> rec)
         {
             string str = rec[_colOutToDbNames[_cond.OptionBulkColumn].ToString()].ToString();
+            //郵便番号が7桁未満の行も同じ列でtt_listに入れる
+            rec[_colNameDbBulkPostCode5] = rec[_colNameDbBulkPostCode3] = rec[_colNameDbBulkPostCode2] = null;
             if (str.Length < 7)
             {
                 // 7桁未満の郵便番号はスルー
