@@ -809,7 +809,6 @@ namespace Renraro.ListTool
 				dialog.Title = name + "の選択";
 				dialog.Filter = FILTER_LIST;
 				dialog.CheckFileExists = true;
-				SetInitialPath(dialog, text.Text);
 
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 				{
@@ -817,50 +816,9 @@ namespace Renraro.ListTool
 				}
 
 				text.Text = dialog.FileName;
-				SetFileTypeByExtension(comboFileType, dialog.FileName);
 			}
 
 			ImportHeader(text, comboMojiCode, comboFileType, list, name, true);
-		}
-
-		/// <summary>
-		/// 拡張子が .tsv の場合は形式を TSV に、.csv の場合は CSV にする
-		/// </summary>
-		private void SetFileTypeByExtension(ComboBox comboFileType, string path)
-		{
-			string ext = Path.GetExtension(path).ToLower();
-			if (ext == ".tsv")
-			{
-				SetComboValue(comboFileType, "TSV");
-			}
-			else if (ext == ".csv")
-			{
-				SetComboValue(comboFileType, "CSV");
-			}
-		}
-
-		/// <summary>
-		/// ダイアログの初期フォルダ・ファイル名を設定する
-		/// </summary>
-		private void SetInitialPath(FileDialog dialog, string path)
-		{
-			path = StringUtil.NullToKara(path).Trim();
-			if (StringUtil.IsKara(path))
-			{
-				return;
-			}
-			try
-			{
-				string dir = Path.GetDirectoryName(Path.GetFullPath(path));
-				if (Directory.Exists(dir))
-				{
-					dialog.InitialDirectory = dir;
-				}
-				dialog.FileName = Path.GetFileName(path);
-			}
-			catch (Exception)
-			{
-			}
 		}
 
 		/// <summary>
@@ -891,7 +849,6 @@ namespace Renraro.ListTool
 				//上書きの確認は実行時に行う
 				dialog.OverwritePrompt = false;
 				dialog.FileName = "マッチング結果.csv";
-				SetInitialPath(dialog, textBoxFileTo.Text);
 
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 				{
@@ -899,7 +856,6 @@ namespace Renraro.ListTool
 				}
 
 				textBoxFileTo.Text = dialog.FileName;
-				SetFileTypeByExtension(comboBoxFileTypeTo, dialog.FileName);
 			}
 		}
 		#endregion
@@ -966,7 +922,6 @@ namespace Renraro.ListTool
 					dialog.DefaultExt = "listm";
 					dialog.AddExtension = true;
 					dialog.FileName = "マッチング設定.listm";
-					SetInitialPath(dialog, path);
 
 					if (dialog.ShowDialog(this) != DialogResult.OK)
 					{
@@ -1036,7 +991,6 @@ namespace Renraro.ListTool
 				dialog.Title = "マッチングツール設定を開く";
 				dialog.Filter = FILTER_CONDITION;
 				dialog.CheckFileExists = true;
-				SetInitialPath(dialog, _configPath);
 
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 				{
