@@ -1026,13 +1026,6 @@ namespace Renraro.ListTool
 			LicenceInfo licence = LicenceUtil.GetLicenceInfo();
 			string errorMessage = null;
 
-			//自動実行時は進捗を見せるため表示
-			if (_autoExec && !this.Visible)
-			{
-				this.Show();
-				Application.DoEvents();
-			}
-
 			RefreshInput();
 			ListToolCondition cond = GetCondition(licence);
 
