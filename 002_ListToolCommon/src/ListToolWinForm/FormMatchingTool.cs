@@ -17,11 +17,6 @@ namespace Renraro.ListTool
 	public partial class FormMatchingTool : FormBase
 	{
 		/// <summary>
-		/// 試用版で読み込めるデータ件数（MatchingToolSQLite の制限と同じ）
-		/// </summary>
-		private const int TRIAL_MAX_ROWS = 1000;
-
-		/// <summary>
 		/// 画面タイトル
 		/// </summary>
 		private const string TITLE = "ListooL - マッチングツール";
@@ -242,7 +237,7 @@ namespace Renraro.ListTool
 			if (trialEnd)
 			{
 				buf.Append("\n（試用版制限により");
-				buf.Append(TRIAL_MAX_ROWS);
+				buf.Append(AppConst.TRIAL_MAX_COUNT);
 				buf.Append("件で処理を終了しました)");
 			}
 
