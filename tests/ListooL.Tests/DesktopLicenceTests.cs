@@ -1,5 +1,6 @@
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Renraro.ListTool.Tests
@@ -81,6 +82,29 @@ namespace Renraro.ListTool.Tests
             NewProcess();   //同じ画面での2回目の実行の作業DBロックは Desktop_program_runs_twice_in_one_session で見る
             Exec(copy);
             Assert.Equal(first, new[] { Read("out.csv"), Read("count.csv"), Read("cross.csv") });
+        }
+
+        [Fact]
+        public void Combo_cell_editor_starts_from_its_own_cell_value()
+        {
+            //編集用コンボは行をまたいで使い回される：1行目で選んだ UTF-8 ではなく、2行目の Shift_JIS から始まり、選ばずに抜けても変わらない
+            Write("in.csv", "会社名\n甲\n");
+            Write("in2.tsv", "会社名\n乙\n", "Shift_JIS");
+            using (FormListTool form = new FormListTool())
+            {
+                form.Init(Cond(Col("会社名", "会社名"), "", From("in.csv", "") + From("in2.tsv", "Shift_JIS", "TSV")), false);
+                form.Show();
+                DataGridView dgv = (DataGridView)form.Controls.Find("dgvTab1FileFrom", true)[0];
+                int col = dgv.Columns["dgvFileFromCmbMojiCode"].Index;
+                dgv.CurrentCell = dgv[col, 0];
+                dgv.BeginEdit(false);
+                ((ComboBox)dgv.EditingControl).Text = "UTF-8";
+                dgv.CurrentCell = dgv[col, 1];
+                dgv.BeginEdit(false);
+                Assert.Equal("Shift_JIS", dgv.EditingControl.Text);
+                dgv.CurrentCell = dgv[0, 0];
+                Assert.Equal(new object[] { "UTF-8", "Shift_JIS" }, new[] { dgv[col, 0].Value, dgv[col, 1].Value });
+            }
         }
 
         [Fact]

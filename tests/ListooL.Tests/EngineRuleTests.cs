@@ -57,12 +57,12 @@ namespace Renraro.ListTool.Tests
         }
 
         [Theory]
-        [InlineData(0, "株式会社甲,株式会社乙,株式会社丙,有限会社丁,一般社団法人戊")]
-        [InlineData(1, "(株)甲,(株)乙,(株)丙,(有)丁,(一社)戊")]
-        [InlineData(2, "㈱甲,㈱乙,㈱丙,㈲丁,(一社)戊")]
+        [InlineData(0, "株式会社甲,株式会社乙,株式会社丙,有限会社丁,一般社団法人戊,地方独立行政法人市立病院,地方独立行政法人病院機構")]
+        [InlineData(1, "(株)甲,(株)乙,(株)丙,(有)丁,(一社)戊,(地独)市立病院,(地独)病院機構")]
+        [InlineData(2, "㈱甲,㈱乙,㈱丙,㈲丁,(一社)戊,(地独)市立病院,地方独立行政法人病院機構")]
         public void Company_name_unify(int type, string expected)
         {
-            string output = RunCsv("会社名\n(株)甲\n株式会社乙\n㈱丙\n（有）丁\n(一社)戊\n",
+            string output = RunCsv("会社名\n(株)甲\n株式会社乙\n㈱丙\n（有）丁\n(一社)戊\n(地独)市立病院\n地方独立行政法人病院機構\n",
                 Col("会社名", "会社名", "is_company_name"),
                 T("option_company_name_unify", 1) + T("option_company_name_unify_type", type));
             Assert.Equal("会社名\n" + expected.Replace(',', '\n') + "\n", output);

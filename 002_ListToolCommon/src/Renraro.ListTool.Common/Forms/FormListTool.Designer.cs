@@ -276,6 +276,7 @@ namespace Renraro.ListTool
 			this.dgvTab1FileFrom.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
 			this.dgvTab1FileFrom.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_CellValueChanged);
 			this.dgvTab1FileFrom.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab1FileFrom.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvFileFromTxtFileName
 			// 
@@ -705,6 +706,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Pre.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
 			this.dgvTab3Pre.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_CellValueChanged);
 			this.dgvTab3Pre.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Pre.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvPreComboOutputColName
 			// 
@@ -864,6 +866,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Replace.TabIndex = 13;
 			this.dgvTab3Replace.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.ExecuteGridClick);
 			this.dgvTab3Replace.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Replace.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvReplaceComboOutputColName
 			// 
@@ -951,6 +954,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Kotei.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
 			this.dgvTab3Kotei.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_CellValueChanged);
 			this.dgvTab3Kotei.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Kotei.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvKoteiComboOutputColName
 			// 
@@ -1140,6 +1144,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Dupl.TabIndex = 32;
 			this.dgvTab3Dupl.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.ExecuteGridClick);
 			this.dgvTab3Dupl.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Dupl.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvDuplComboOutputColName
 			// 
@@ -1212,6 +1217,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Count.TabIndex = 37;
 			this.dgvTab3Count.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.ExecuteGridClick);
 			this.dgvTab3Count.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Count.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvCountComboOutputColName
 			// 
@@ -1339,6 +1345,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Filter.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
 			this.dgvTab3Filter.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_CellValueChanged);
 			this.dgvTab3Filter.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Filter.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvFilterComboOutputColName
 			// 
@@ -1419,6 +1426,7 @@ namespace Renraro.ListTool
 			this.dgvTab3Sort.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_CellFormatting);
 			this.dgvTab3Sort.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_CellValueChanged);
 			this.dgvTab3Sort.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab3Sort.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvSortComboOutputColName
 			// 
@@ -1640,6 +1648,7 @@ namespace Renraro.ListTool
 			this.dgvTab4Bulk.TabIndex = 1;
 			this.dgvTab4Bulk.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvTab4Bulk_CellClick);
 			this.dgvTab4Bulk.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_DataError);
+			this.dgvTab4Bulk.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_EditingControlShowing);
 			// 
 			// dgvBulkComboOutputColName
 			// 

@@ -1506,6 +1506,20 @@ namespace Renraro.ListTool
 			}
 		}
 		/// <summary>
+		/// コンボ列の編集開始：エディタの選択をセルの値に合わせる
+		/// </summary>
+		/// <remarks>Monoの編集用コンボは行をまたいで使い回され、セルの値で選択し直されないため</remarks>
+		private void dgv_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			DataGridView dgv = (DataGridView)sender;
+			ComboBox combo = e.Control as ComboBox;
+			if (combo != null)
+			{
+				KeyValue item = FindComboItem(dgv, dgv.CurrentCell.ColumnIndex, dgv.CurrentCell.Value, true);
+				combo.SelectedIndex = (item == null) ? -1 : combo.Items.IndexOf(item);
+			}
+		}
+		/// <summary>
 		/// 固定の選択肢のコンボ列：選んだ表示（Value）が入った場合は値（Key）に戻す
 		/// </summary>
 		/// <remarks>MonoのDataGridViewComboBoxCellは選んだ項目の表示をそのまま値にするため</remarks>

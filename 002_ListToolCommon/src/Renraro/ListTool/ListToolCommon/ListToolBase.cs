@@ -803,7 +803,7 @@ namespace Renraro.ListTool
             CompanyNameUnifyType companyNameUnify = _cond.OptionCompanyNameUnifyType;
 
             string[,] syowakus = new string[,]{
-                { "(地独)", "地方同区立行政法人", "" },
+                { "(地独)", "地方独立行政法人", "" },
                 { "(特非)", "特定非営利活動法人", "" },
                 { "(社協)", "社会福祉協議会", "" },
                 { "(一財)", "一般財団法人", "" },
