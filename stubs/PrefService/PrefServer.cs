@@ -68,11 +68,14 @@ namespace Stubs.PrefService
             catch (HttpListenerException) { return; }
 
             HttpListenerRequest request = context.Request;
-            string body = Accept ? ToJson(_tsvPath) : "0";
-            if (request.HttpMethod != "POST" || !request.Url.AbsolutePath.EndsWith("/B_0057.php", StringComparison.Ordinal))
+            string body = "not found";
+            if (request.HttpMethod == "POST" && request.Url.AbsolutePath.EndsWith("/B_0057.php", StringComparison.Ordinal))
+            {
+                body = Accept ? ToJson(_tsvPath) : "0";
+            }
+            else
             {
                 context.Response.StatusCode = 404;
-                body = "not found";
             }
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             context.Response.ContentType = "text/plain; charset=utf-8";
