@@ -16,7 +16,7 @@ namespace Renraro.ListTool
         /// <summary>すべて検出された番地</summary>
         public List<int> Numbers = new List<int>();
         /// <summary>番地の正規表現</summary>
-        private Regex _regNumber = new Regex(@"(?!～)([0123456789]{1,})(?!～)");
+        private Regex _regNumber = new Regex(@"(?<![0123456789～])([0123456789]{1,})(?![0123456789～])");
         /// <summary>番地範囲の正規表現</summary>
         private Regex _regNumberRange = new Regex(@"([0123456789]{1,})～([0123456789]{1,})");
 
