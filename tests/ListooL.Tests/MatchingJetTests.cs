@@ -13,6 +13,19 @@ namespace Renraro.ListTool.Tests
         {
             Write("in1.csv", "コード,名前\n1,甲\n2,乙\n3,丙\n");
             Write("in2.csv", "コード,金額\n2,200\n3,300\n4,400\n");
+            Assert.Equal(expected, Match(type, "コード"));
+        }
+
+        [Fact]
+        public void Matching_on_two_keys_does_not_join_their_values()
+        {
+            Write("in1.csv", "姓,名\nあ,いう\n佐藤,一郎\n");
+            Write("in2.csv", "姓,名,金額\nあい,う,100\n佐藤,一郎,200\n");
+            Assert.Equal("姓,名,金額\n佐藤,一郎,200\n", Match(MatchingType.Match, "姓", "名"));
+        }
+
+        private string Match(MatchingType type, params string[] keys)
+        {
             MatchingToolCondition cond = new MatchingToolCondition
             {
                 Type = type,
@@ -20,10 +33,10 @@ namespace Renraro.ListTool.Tests
                 FromFile2 = AppCommon.GetListoolFile(P("in2.csv"), "UTF-8", "CSV", true),
                 ToFile = AppCommon.GetListoolFile(P("out.csv"), "UTF-8", "CSV"),
             };
-            cond.Keys1.Add("コード");
-            cond.Keys2.Add("コード");
+            cond.Keys1.AddRange(keys);
+            cond.Keys2.AddRange(keys);
             new MatchingToolSQLite().Execute(cond, new LicenceInfo());
-            Assert.Equal(expected, Read("out.csv"));
+            return Read("out.csv");
         }
 
         [Fact]

@@ -286,10 +286,14 @@ namespace Renraro.ListTool
 				titleName = titleNames[i];
 
 				if(keyList.Contains(titleName))
-				{	//　キーリストにある場合はキーに加える
+				{	//　キーリストにある場合はキーに加える（列の境目はタブで区切る）
 					sbKey.Append(cols[i]);
+					sbKey.Append('\t');
 				}
 			}
+
+			//　キーがすべて空なら空のキーとする
+			if(sbKey.ToString().Trim('\t') == "") return "";
 
 			return sbKey.ToString();
 
