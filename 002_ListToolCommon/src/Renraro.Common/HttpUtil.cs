@@ -108,8 +108,12 @@ namespace Renraro.Common
                         return reader.ReadToEnd();
                     }
                 }
-                catch (WebException)
+                catch (WebException e)
                 {
+                    if (e.Response != null)
+                    {
+                        e.Response.Close();
+                    }
                     if (i >= _retry)
                     {
                         throw;
