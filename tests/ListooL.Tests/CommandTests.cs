@@ -14,7 +14,7 @@ namespace Renraro.ListTool.Tests
             DirectoryInfo bin = new FileInfo(new System.Uri(typeof(CommandTests).Assembly.CodeBase).LocalPath).Directory;
             DirectoryInfo root = bin;
             while (!File.Exists(Path.Combine(root.FullName, "ListooL.slnx"))) { root = root.Parent; }
-            string exe = Path.Combine(root.FullName, "001_ListToolCommand", "bin", bin.Parent.Name, "net48", "ListToolCommand.exe");
+            string exe = Path.Combine(root.FullName, "ListToolCommand", "bin", bin.Parent.Name, "net48", "ListToolCommand.exe");
 
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args))
             {
