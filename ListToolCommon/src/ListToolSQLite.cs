@@ -29,16 +29,16 @@ namespace Renraro.ListTool
             //ApplicationDataフォルダへSQLiteのファイルをコピーし利用する
             DBPatcher.CopyDbFile("ListTool.sqlite", true, true);
             string dbFile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "ListTool.sqlite");
-            string commonMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "TelSplit.mdb");
+            string telMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "TelSplit.mdb");
             string postMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "Post.mdb");
             using (DbUtil db = new DbUtil("Data Source=" + dbFile, "System.Data.SQLite", true))
             {
-                using (DbUtil commonDb = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + commonMdb, "System.Data.OleDb", false))
+                using (DbUtil telDb = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + telMdb, "System.Data.OleDb", false))
                 {
                     using (DbUtil postDb = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + postMdb, "System.Data.OleDb", false))
                     {
                         _post = new Post(postDb);
-                        _tel = new TelNoSpliter(commonDb);
+                        _tel = new TelNoSpliter(telDb);
                         ExecuteSub(db);
                     }
                 }
@@ -540,8 +540,8 @@ namespace Renraro.ListTool
         private void DeleteDupl(DbUtil db)
         {
             SqlUtil sql = new SqlUtil();
-            StringBuilder selAll = new StringBuilder();
             StringBuilder insAll = new StringBuilder();
+            StringBuilder selAll = new StringBuilder();
             string colName;
             int i = 1;
             #region 重複判定作成用カウントテーブル初期化
@@ -554,25 +554,25 @@ namespace Renraro.ListTool
                 colName = "COL" + i.ToString();
                 if (i > 1)
                 {
-                    selAll.Append(",");
                     insAll.Append(",");
+                    selAll.Append(",");
                 }
-                selAll.Append(colName);
-                insAll.Append(_colOutToDbNames[name]);
+                insAll.Append(colName);
+                selAll.Append(_colOutToDbNames[name]);
                 i++;
             }
             #endregion
             #region 重複判定用SQL
             sql.Append("INSERT INTO tt_count (");
-            sql.Append(selAll.ToString());
+            sql.Append(insAll.ToString());
             sql.Append(" ,MAX_ID");
             sql.Append(")");
             sql.Append("SELECT");
-            sql.Append(insAll.ToString());
+            sql.Append(selAll.ToString());
             sql.Append(" ,MAX(ID)");
             sql.Append("  FROM tt_list");
             sql.Append(" GROUP BY");
-            sql.Append(insAll.ToString());
+            sql.Append(selAll.ToString());
             #endregion
             db.ExecuteNonQuery(sql.GetSQL());
             db.Commit();

@@ -1132,9 +1132,9 @@ namespace Renraro.ListTool
             column.AppendChild(removeTap);
 
             //全角／半角
-            XmlElement remove = xml.CreateElement("is_zenkaku");
-            remove.AppendChild(xml.CreateTextNode(((int)colInfo.ZenkakuHankaku).ToString()));
-            column.AppendChild(remove);
+            XmlElement isZenkaku = xml.CreateElement("is_zenkaku");
+            isZenkaku.AppendChild(xml.CreateTextNode(((int)colInfo.ZenkakuHankaku).ToString()));
+            column.AppendChild(isZenkaku);
 
             //URLエンコード
             XmlElement URLEncode = xml.CreateElement("url_encode");
@@ -1566,9 +1566,9 @@ namespace Renraro.ListTool
                 name = form.checkTab3SplitTel.Text;
 
                 //条件出力列名にともなう存在チェック
-                foreach (ListToolColumnInfo olmd in Columns)
+                foreach (ListToolColumnInfo col in Columns)
                 {
-                    if (olmd.IsTelNoSitei) { exists = true; }
+                    if (col.IsTelNoSitei) { exists = true; }
                 }
 
                 if (!exists)
@@ -1658,9 +1658,9 @@ namespace Renraro.ListTool
                 name = form.checkTab3Company.Text;
 
                 //条件出力列名にともなう存在チェック
-                foreach (ListToolColumnInfo olmd in Columns)
+                foreach (ListToolColumnInfo col in Columns)
                 {
-                    if (olmd.IsCompanyNameSitei) { exists = true; }
+                    if (col.IsCompanyNameSitei) { exists = true; }
                 }
 
                 if (!exists)
@@ -1678,9 +1678,9 @@ namespace Renraro.ListTool
             {
                 name = form.checkTab3Address.Text;
                 //条件出力列名にともなう存在チェック
-                foreach (ListToolColumnInfo olmd in Columns)
+                foreach (ListToolColumnInfo col in Columns)
                 {
-                    if (olmd.IsAddressSitei) { exists = true; }
+                    if (col.IsAddressSitei) { exists = true; }
                 }
 
                 if (!exists)
@@ -1737,9 +1737,9 @@ namespace Renraro.ListTool
                 string countFileTo = this.OptionCountToFile.FullName;
 
                 //条件出力列名にともなう存在チェック
-                foreach (ListToolColumnInfo olmd in Columns)
+                foreach (ListToolColumnInfo col in Columns)
                 {
-                    if (olmd.IsCount) { exists = true; }
+                    if (col.IsCount) { exists = true; }
                 }
 
                 if (!exists)
@@ -1998,13 +1998,13 @@ namespace Renraro.ListTool
 
             int i;
             int count = 0;
-            ListToolColumnInfo onsi;
+            ListToolColumnInfo col;
             string colName = null;
             for (i = 0; i < Columns.Count; i++)
             {
-                onsi = Columns[i];
-                colName = StringUtil.KaraTo(onsi.OutColumnName, "").ToString();
-                if (!StringUtil.IsKara(colName) && !onsi.IsCount)
+                col = Columns[i];
+                colName = StringUtil.KaraTo(col.OutColumnName, "").ToString();
+                if (!StringUtil.IsKara(colName) && !col.IsCount)
                 {
                     retKV.Add(new KeyValue(count.ToString(), colName));
                     count++;

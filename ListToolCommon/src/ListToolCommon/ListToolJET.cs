@@ -294,33 +294,33 @@ namespace Renraro.ListTool
         {
             Dictionary<String, Object> rec = null;
 
-            DbUtil dbSel = new DbUtil(db);
-            DbUtil dbUpdate = new DbUtil(db);
+            DbUtil dbUpdate1 = new DbUtil(db);
+            DbUtil dbUpdate2 = new DbUtil(db);
 
             this._progress = 0;
 
-            dbSel.InitCommand("Q_更新1", System.Data.CommandType.StoredProcedure);
-            dbUpdate.InitCommand("Q_更新2", System.Data.CommandType.StoredProcedure);
+            dbUpdate1.InitCommand("Q_更新1", System.Data.CommandType.StoredProcedure);
+            dbUpdate2.InitCommand("Q_更新2", System.Data.CommandType.StoredProcedure);
 
-            dbSel.RemoveCommandParams();
+            dbUpdate1.RemoveCommandParams();
 
             for (int i = 0; i < 100; i++)
             {
-                dbSel.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
+                dbUpdate1.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
             }
 
-            dbSel.AddCommandParam("@ID", null, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
-            DbParameterCollection prmsSel = dbSel.GetCommandParams();
+            dbUpdate1.AddCommandParam("@ID", null, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
+            DbParameterCollection prmsUpdate1 = dbUpdate1.GetCommandParams();
 
-            dbUpdate.RemoveCommandParams();
+            dbUpdate2.RemoveCommandParams();
 
             for (int i = 100; i < 200; i++)
             {
-                dbUpdate.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
+                dbUpdate2.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
             }
 
-            dbUpdate.AddCommandParam("@ID", null, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
-            DbParameterCollection prmsUpdate = dbUpdate.GetCommandParams();
+            dbUpdate2.AddCommandParam("@ID", null, System.Data.DbType.Int32, System.Data.ParameterDirection.Input);
+            DbParameterCollection prmsUpdate2 = dbUpdate2.GetCommandParams();
 
             String sql = "SELECT COUNT(*) FROM TT_LIST";
 
@@ -336,8 +336,8 @@ namespace Renraro.ListTool
 
                     if (this.Phase2Sub(rec) == true)
                     {
-                        this.Phase2Update1(dbSel, rec, prmsSel);
-                        this.Phase2Update2(dbUpdate, rec, prmsUpdate);
+                        this.Phase2Update1(dbUpdate1, rec, prmsUpdate1);
+                        this.Phase2Update2(dbUpdate2, rec, prmsUpdate2);
                     }
 
                     this._progress++;

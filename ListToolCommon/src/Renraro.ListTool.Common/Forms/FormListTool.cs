@@ -615,12 +615,12 @@ namespace Renraro.ListTool
 			{
 				using (Stream stream = File.OpenRead(fromFile.FullName))
 				{
-					string[] e;
-					e = new CSVReader(stream, fromFile.FileEncoding, fromFile.FileType).ReadLine();
-					if (e == null)
+					string[] headers;
+					headers = new CSVReader(stream, fromFile.FileEncoding, fromFile.FileType).ReadLine();
+					if (headers == null)
 						continue;
 
-					foreach (string h in e)
+					foreach (string h in headers)
 						headValues.Add(h);
 				}
 			}
