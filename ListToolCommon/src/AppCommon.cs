@@ -20,7 +20,7 @@ namespace Renraro.ListTool
         public static DbUtil GetMeldenorDB()
         {
             string connect = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_MELDENOR_FILE_NAME);
-            return new DbUtil(connect, AppConst.DB_PROVIDER_JET); ;
+            return new DbUtil(connect, AppConst.DB_PROVIDER_JET);
         }
 
         /// <summary>アプリケーション情報を取得する</summary>

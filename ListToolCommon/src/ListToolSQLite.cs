@@ -437,8 +437,7 @@ namespace Renraro.ListTool
                 DeleteDupl(db);
             }
 
-            decimal cnt = NumberUtil.ParseInt(db.ExecuteScalar("SELECT COUNT(*) FROM tt_list"));
-            if (cnt < 2000)
+            if (NumberUtil.ParseInt(db.ExecuteScalar("SELECT COUNT(*) FROM tt_list")) < 2000)
             {
                 _cond.OptionBulk = false;
             }
@@ -629,7 +628,7 @@ namespace Renraro.ListTool
                 #endregion
                 else if (_licence.IsHuji() && _cond.OptionBulk)
                 {
-                    sql.Append(_colOutToDbNames[_cond.OptionBulkColumn].ToString());
+                    sql.Append(_colOutToDbNames[_cond.OptionBulkColumn]);
                     sql.Append(",");
                 }
 

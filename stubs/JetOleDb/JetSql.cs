@@ -51,8 +51,7 @@ namespace Stubs.JetOleDb
                         end++;
                     }
                     string word = sql.Substring(i, end - i);
-                    i = end;
-                    i = AppendWord(sql, i, word, sb);
+                    i = AppendWord(sql, end, word, sb);
                 }
                 else
                 {

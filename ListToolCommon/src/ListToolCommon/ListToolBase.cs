@@ -1007,7 +1007,7 @@ namespace Renraro.ListTool
 
         protected void PreBulk(Dictionary<string, object> rec)
         {
-            string str = rec[_colOutToDbNames[_cond.OptionBulkColumn].ToString()].ToString();
+            string str = rec[_colOutToDbNames[_cond.OptionBulkColumn]].ToString();
             //郵便番号が7桁未満の行も同じ列でtt_listに入れる
             rec[_colNameDbBulkPostCode5] = rec[_colNameDbBulkPostCode3] = rec[_colNameDbBulkPostCode2] = null;
             if (str.Length < 7)
@@ -1047,7 +1047,7 @@ namespace Renraro.ListTool
             {
                 if (colInfo.IsDate)
                 {
-                    colName = _colOutToDbNames[colInfo.OutColumnName.ToString()];
+                    colName = _colOutToDbNames[colInfo.OutColumnName];
                     val = rec[colName].ToString();
                     val2 = FormatDateEx(val);
                     if (StringUtil.IsKara(val2))

@@ -425,7 +425,7 @@ namespace Renraro.ListTool
             }
             else
             {
-                colInfo.Type = (FilterType)NumberUtil.ParseInt(targetNode.Value.ToString());
+                colInfo.Type = (FilterType)NumberUtil.ParseInt(targetNode.Value);
             }
 
             this.OptionFilterColumns.Add(colInfo);
@@ -449,7 +449,7 @@ namespace Renraro.ListTool
             }
             else
             {
-                colInfo.Type = (SortType)NumberUtil.ParseInt(targetNode.Value.ToString());
+                colInfo.Type = (SortType)NumberUtil.ParseInt(targetNode.Value);
             }
 
             //日付フラグ
@@ -503,7 +503,7 @@ namespace Renraro.ListTool
 
             //出力場所
             targetNode = column.SelectSingleNode("basyo/text()");
-            if (targetNode != null) { colInfo.HuyoBasyo = (Basyo)NumberUtil.ParseInt(targetNode.Value.ToString()); }
+            if (targetNode != null) { colInfo.HuyoBasyo = (Basyo)NumberUtil.ParseInt(targetNode.Value); }
 
             this.OptionKoteiColumns.Add(colInfo);
         }
@@ -536,7 +536,7 @@ namespace Renraro.ListTool
             targetNode = column.SelectSingleNode("is_zenkaku/text()");
             if (targetNode != null)
             {
-                colInfo.ZenkakuHankaku = (ZenkakuHankaku)NumberUtil.ParseInt(targetNode.Value.ToString());
+                colInfo.ZenkakuHankaku = (ZenkakuHankaku)NumberUtil.ParseInt(targetNode.Value);
             }
 
             //URLエンコード
@@ -1423,7 +1423,7 @@ namespace Renraro.ListTool
             {
                 col = this.Columns[i];
 
-                newColName = StringUtil.KaraTo(col.OutColumnName, "").ToString();
+                newColName = StringUtil.KaraTo(col.OutColumnName, "");
 
                 if (StringUtil.IsKara(newColName))
                 {
@@ -1442,7 +1442,7 @@ namespace Renraro.ListTool
                 newColNameHash.Add(newColName);
 
                 //件数
-                if (StringUtil.ParseBool(col.IsCount) && !OptionCount)
+                if (col.IsCount && !OptionCount)
                 {
                     OutPutErrorMessage("件数列がある場合は「" + form.tabPage3.Text + "」の件数をチェックする必要があります。", isCommand, form);
                     if (!isCommand) { this.ErrorFocus(form, null, form.tabPage2, form.dgvTab2ColInfo, form.dgvTab2ColInfo[form.dgvColInfoTextInputColName.Index, i]); }
@@ -1489,7 +1489,7 @@ namespace Renraro.ListTool
                 return false;
             }
 
-            if (existsAddrSplit1 | existsAddrSplit2 | existsAddrSplit3 && !selectedAddressSitei)
+            if ((existsAddrSplit1 || existsAddrSplit2 || existsAddrSplit3) && !selectedAddressSitei)
             {
                 OutPutErrorMessage("住所分割結果を含める場合は住所列が必要です。", isCommand, form);
 
@@ -1935,7 +1935,7 @@ namespace Renraro.ListTool
                 }
                 else if (targetOutputCol is ListToolColumnBase)
                 {
-                    targetOutputColName = ((targetOutputCol as ListToolColumnBase)).OutColumnName;
+                    targetOutputColName = (targetOutputCol as ListToolColumnBase).OutColumnName;
                 }
 
                 if (!isCommand) { errCell = (DataGridViewComboBoxCell)dgvTarget[outputColNameNo, i]; }
@@ -2003,7 +2003,7 @@ namespace Renraro.ListTool
             for (i = 0; i < Columns.Count; i++)
             {
                 col = Columns[i];
-                colName = StringUtil.KaraTo(col.OutColumnName, "").ToString();
+                colName = StringUtil.KaraTo(col.OutColumnName, "");
                 if (!StringUtil.IsKara(colName) && !col.IsCount)
                 {
                     retKV.Add(new KeyValue(count.ToString(), colName));
