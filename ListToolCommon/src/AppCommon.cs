@@ -19,7 +19,7 @@ namespace Renraro.ListTool
         /// <summary>リスタDBの作成</summary>
         public static DbUtil GetMeldenorDB()
         {
-            string connect = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_MELDENOR_FILE_NAME);
+            string connect = AppConst.DB_CONNECT_JET + Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_MELDENOR_FILE_NAME);
             return new DbUtil(connect, AppConst.DB_PROVIDER_JET);
         }
 
@@ -180,7 +180,7 @@ namespace Renraro.ListTool
         public static string GetCustomerBarcode(string postCode, string address)
         {
             string path = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_POST_FILE_NAME);
-            using (DbUtil db = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path, AppConst.DB_PROVIDER_JET, false))
+            using (DbUtil db = new DbUtil(AppConst.DB_CONNECT_JET + path, AppConst.DB_PROVIDER_JET, false))
             {
                 return GetCustomerBarcode(db, postCode, address);
             }

@@ -27,15 +27,15 @@ namespace Renraro.ListTool
             TestLogger.Init();
 
             //ApplicationDataフォルダへSQLiteのファイルをコピーし利用する
-            DBPatcher.CopyDbFile("ListTool.sqlite", true, true);
-            string dbFile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "ListTool.sqlite");
-            string telMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "TelSplit.mdb");
-            string postMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "Post.mdb");
-            using (DbUtil db = new DbUtil("Data Source=" + dbFile, "System.Data.SQLite", true))
+            DBPatcher.CopyDbFile(AppConst.DB_LIST_TOOL_FILE_NAME_SQLITE, true, true);
+            string dbFile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_LIST_TOOL_FILE_NAME_SQLITE);
+            string telMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_TEL_SPLIT);
+            string postMdb = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_POST_FILE_NAME);
+            using (DbUtil db = new DbUtil(AppConst.DB_CONNECT_SQLITE + dbFile, AppConst.DB_PROVIDER_SQLITE, true))
             {
-                using (DbUtil telDb = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + telMdb, "System.Data.OleDb", false))
+                using (DbUtil telDb = new DbUtil(AppConst.DB_CONNECT_JET + telMdb, AppConst.DB_PROVIDER_JET, false))
                 {
-                    using (DbUtil postDb = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + postMdb, "System.Data.OleDb", false))
+                    using (DbUtil postDb = new DbUtil(AppConst.DB_CONNECT_JET + postMdb, AppConst.DB_PROVIDER_JET, false))
                     {
                         _post = new Post(postDb);
                         _tel = new TelNoSpliter(telDb);
@@ -404,7 +404,7 @@ namespace Renraro.ListTool
         private void Phase2Update(DbUtil db, Dictionary<string, object> rec, DbParameterCollection dbUpdateParams)
         {
             #region 列ループ
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
             {
                 string colName = "COL" + (i + 1).ToString();
                 dbUpdateParams[i].Value = rec[colName];

@@ -776,7 +776,7 @@ namespace Renraro.ListTool
         {
             switch (colInfo.HuyoBasyo)
             {
-                case 0:
+                case Basyo.Mae:
                     str = colInfo.Kotei + str;
                     break;
                 default:
@@ -1549,7 +1549,7 @@ namespace Renraro.ListTool
             Dictionary<string, string> prms = MakeBasciParams();
 
             // WEBにリクエストしテキストのJsonを取得
-            string json = GetJSON(600000, "http://prefecture-service.example/service/B_0057.php", prms);
+            string json = GetJSON(AppConst.HTTP_TIMEOUT_WELNEVO_DATABASE, "http://prefecture-service.example/service/B_0057.php", prms);
             if (json == null)
             {
                 return;

@@ -1411,9 +1411,9 @@ namespace Renraro.ListTool
                 return false;
             }
 
-            if (this.Columns.Count > 200)
+            if (this.Columns.Count > AppConst.TT_LIST_MAX_COL_COUNT2)
             {
-                OutPutErrorMessage("出力列数は" + 200.ToString() + "以内です。", isCommand, form);
+                OutPutErrorMessage("出力列数は" + AppConst.TT_LIST_MAX_COL_COUNT2.ToString() + "以内です。", isCommand, form);
                 if (!isCommand) { this.ErrorFocus(form, form.dgvTab2ColInfo, form.tabPage2, null, null); }
 
                 return false;
@@ -1725,9 +1725,9 @@ namespace Renraro.ListTool
                 }
 
                 //件数カラム数チェック
-                if (OptionCountColumns.Count > 5)
+                if (OptionCountColumns.Count > AppConst.COUNT_COL_MAX)
                 {
-                    OutPutErrorMessage(name + ":" + form.labelTab3Count.Text + "数は" + 5.ToString() + "以内です。", isCommand, form);
+                    OutPutErrorMessage(name + ":" + form.labelTab3Count.Text + "数は" + AppConst.COUNT_COL_MAX.ToString() + "以内です。", isCommand, form);
                     if (!isCommand) { ErrorFocus(form, form.dgvTab3Count, form.tabPage3, null, null); }
 
                     return false;

@@ -24,23 +24,23 @@ namespace Renraro.ListTool
             this._cond = cond;
             TestLogger.Init();
 
-            DBPatcher.CopyDbFile("ListTool.mdb",true,true);
+            DBPatcher.CopyDbFile(AppConst.DB_LIST_TOOL_FILE_NAME_JET,true,true);
 
-            String dbfile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "ListTool.mdb");
-            String dbTelfile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "TelSplit.mdb");
-            string dbPostfile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "Post.mdb");
+            String dbfile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_LIST_TOOL_FILE_NAME_JET);
+            String dbTelfile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_TEL_SPLIT);
+            string dbPostfile = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_POST_FILE_NAME);
 
             using (DbUtil dbMain = new DbUtil(
-                "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbfile,
-                "System.Data.OleDb", false))
+                AppConst.DB_CONNECT_JET + dbfile,
+                AppConst.DB_PROVIDER_JET, false))
             {
                 using (DbUtil dbTel = new DbUtil(
-                    "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbTelfile,
-                    "System.Data.OleDb", false))
+                    AppConst.DB_CONNECT_JET + dbTelfile,
+                    AppConst.DB_PROVIDER_JET, false))
                 {
                     using (DbUtil dbPost = new DbUtil(
-                        "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbPostfile,
-                        "System.Data.OleDb", false))
+                        AppConst.DB_CONNECT_JET + dbPostfile,
+                        AppConst.DB_PROVIDER_JET, false))
                     {
                         this._post = new Post(dbPost);
                         this._tel = new TelNoSpliter(dbTel);
@@ -177,7 +177,7 @@ namespace Renraro.ListTool
 
                     db.RemoveCommandParams();
 
-                    for (int i = 0; i < 200; i++)
+                    for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
                     {
                         db.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
                     }
@@ -199,7 +199,7 @@ namespace Renraro.ListTool
                     }
 
                     //データ
-                    for (int i = 0; i < 200; i++)
+                    for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
                     {
                         prms[i].Value = this.GetMatchColValue(i + 1, titleNames, rowDatas, file.FileName);
                     }
@@ -304,7 +304,7 @@ namespace Renraro.ListTool
 
             dbUpdate1.RemoveCommandParams();
 
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT1; i++)
             {
                 dbUpdate1.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
             }
@@ -314,7 +314,7 @@ namespace Renraro.ListTool
 
             dbUpdate2.RemoveCommandParams();
 
-            for (int i = 100; i < 200; i++)
+            for (int i = AppConst.TT_LIST_MAX_COL_COUNT1; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
             {
                 dbUpdate2.AddCommandParam("@COL" + (i + 1), null, System.Data.DbType.String, System.Data.ParameterDirection.Input);
             }
@@ -461,7 +461,7 @@ namespace Renraro.ListTool
         private void Phase2Update1(DbUtil db, Dictionary<String, Object> rec, DbParameterCollection dbUpdateParams)
         {
             //データ
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT1; i++)
             {
                 String colName = "COL" + (i + 1);
                 dbUpdateParams[i].Value = rec[colName];
@@ -476,10 +476,10 @@ namespace Renraro.ListTool
         private void Phase2Update2(DbUtil db, Dictionary<String, Object> rec, DbParameterCollection dbUpdateParams)
         {
             //データ
-            for (int i = 100; i < 200; i++)
+            for (int i = AppConst.TT_LIST_MAX_COL_COUNT1; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
             {
                 String colName = "COL" + (i + 1);
-                dbUpdateParams[i - 100].Value = rec[colName];
+                dbUpdateParams[i - AppConst.TT_LIST_MAX_COL_COUNT1].Value = rec[colName];
             }
 
             dbUpdateParams["@ID"].Value = rec["ID"];

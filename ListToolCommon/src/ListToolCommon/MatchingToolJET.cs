@@ -34,9 +34,9 @@ namespace Renraro.ListTool
 			_licence = licence;
 
             //　JET版
-            string dbPath = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "ListTool.mdb");
+            string dbPath = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_LIST_TOOL_FILE_NAME_JET);
 
-            using (DbUtil db = new DbUtil("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbPath, "System.Data.OleDb", false))
+            using (DbUtil db = new DbUtil(AppConst.DB_CONNECT_JET + dbPath, AppConst.DB_PROVIDER_JET, false))
             {
                 this.ExecuteSub(db);
             }
@@ -246,7 +246,7 @@ namespace Renraro.ListTool
 
 					//　パラメータ定義
 					upDb1.RemoveCommandParams();
-					for(int i = 0; i < 100; i++)
+					for(int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT1; i++)
 					{
 						upDb1.AddCommandParam("@COL" + (i + 1).ToString(),
 								null, DbType.String, ParameterDirection.Input);
@@ -257,7 +257,7 @@ namespace Renraro.ListTool
 
 
 					upDb2.RemoveCommandParams();
-					for(int i = 100; i < 200; i++)
+					for(int i = AppConst.TT_LIST_MAX_COL_COUNT1; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
 					{
 						upDb2.AddCommandParam("@COL" + (i + 1).ToString(), 
 								null, DbType.String, ParameterDirection.Input);
@@ -268,7 +268,7 @@ namespace Renraro.ListTool
 
 
 					insertDb.RemoveCommandParams();
-					for(int i = 0; i < 200; i++)
+					for(int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
 					{
 						insertDb.AddCommandParam("@COL" + (i + 1).ToString(), 
 								null, DbType.String, ParameterDirection.Input);
@@ -289,21 +289,21 @@ namespace Renraro.ListTool
 				matchKey = this.GetKey(cols, titleNames, isFirstFile);
 
 				//　全件nullで初期化
-				for(int i = 0; i < 100; i++)
+				for(int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT1; i++)
 				{
 					upColPars1[i].Value = DBNull.Value;
 				}
 				upColPars1["@MATCH_KEY"].Value = "";
 
 				//　全件nullで初期化
-				for(int i = 100; i < 200; i++)
+				for(int i = AppConst.TT_LIST_MAX_COL_COUNT1; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
 				{
-					upColPars2[i - 100].Value = DBNull.Value;
+					upColPars2[i - AppConst.TT_LIST_MAX_COL_COUNT1].Value = DBNull.Value;
 				}
 				upColPars2["@MATCH_KEY"].Value = "";
 
 				//　初期化
-				for(int i=0; i<200; i++)
+				for(int i=0; i<AppConst.TT_LIST_MAX_COL_COUNT2; i++)
 				{
 					insertColPars[i].Value = DBNull.Value;
 				}
@@ -320,7 +320,7 @@ namespace Renraro.ListTool
 					}
 					else
 					{
-						for(int i = 0; i < 100 && i < cols.Length; i++)
+						for(int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT1 && i < cols.Length; i++)
 						{
 							colPos = GetColNum(i, isFirstFile);
 
@@ -337,14 +337,14 @@ namespace Renraro.ListTool
 							upDb1.Commit();
 						}
 
-						for(int i = 100; 
-							i < 200 && i < cols.Length; i++)
+						for(int i = AppConst.TT_LIST_MAX_COL_COUNT1; 
+							i < AppConst.TT_LIST_MAX_COL_COUNT2 && i < cols.Length; i++)
 						{
 							colPos = GetColNum(i, isFirstFile);
 
 							if(colPos >= 0)
 							{	//　UPDATEの設定項目
-								upColPars2[colPos - 100].Value 
+								upColPars2[colPos - AppConst.TT_LIST_MAX_COL_COUNT1].Value 
 										= StringUtil.FormatDb(cols[i]);
 							}
 						}
@@ -364,7 +364,7 @@ namespace Renraro.ListTool
 					if(_cond.Type != MatchingType.Sa || isFirstFile)
 					{
 						//　項目を設定してINSERTクエリ実行
-						for(int i = 0; i < 200 && i < cols.Length; i++)
+						for(int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2 && i < cols.Length; i++)
 						{
 							colPos = GetColNum(i, isFirstFile);
 

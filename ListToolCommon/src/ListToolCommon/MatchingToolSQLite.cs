@@ -37,11 +37,11 @@ namespace Renraro.ListTool
             _licence = licence;
 
             //　Sqlite対応版
-            string dbPath = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, "ListTool.sqlite");
+            string dbPath = Path.Combine(AppConst.FOLDER_APPLICATION_DATA, AppConst.DB_LIST_TOOL_FILE_NAME_SQLITE);
 
-            DBPatcher.CopyDbFile("ListTool.sqlite", true, true);
+            DBPatcher.CopyDbFile(AppConst.DB_LIST_TOOL_FILE_NAME_SQLITE, true, true);
 
-            using (var db = new DbUtil("Data Source=" + dbPath, "System.Data.SQLite", false))
+            using (var db = new DbUtil(AppConst.DB_CONNECT_SQLITE + dbPath, AppConst.DB_PROVIDER_SQLITE, false))
             {
                 this.ExecuteSub(db);
             }
@@ -202,9 +202,9 @@ namespace Renraro.ListTool
                     //　タイトル取得・列名の和集合作成
                     this.MakeTitles(cols, isFirstFile);
 
-                    if (_titleNamesAll.Count > 200)
+                    if (_titleNamesAll.Count > AppConst.TT_LIST_MAX_COL_COUNT2)
                     {
-                        throw new ListToolException("2つのファイルの列数の合計が" + 200.ToString() + "列を超えています。");
+                        throw new ListToolException("2つのファイルの列数の合計が" + AppConst.TT_LIST_MAX_COL_COUNT2.ToString() + "列を超えています。");
                     }
 
                     continue;
@@ -225,7 +225,7 @@ namespace Renraro.ListTool
 
                 paramDict = new Dictionary<string, object>();
 
-                for (int i = 0; i < 200 && i < cols.Length; i++)
+                for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2 && i < cols.Length; i++)
                 {
                     colPos = GetColNum(i, isFirstFile);
 
@@ -383,7 +383,7 @@ namespace Renraro.ListTool
             bool first = true;
 
             //　tt_list及び、tt_list2のCOL?列の和集合を作る
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < AppConst.TT_LIST_MAX_COL_COUNT2; i++)
             {
                 col = "COALESCE(TT_LIST2.COL" + (i + 1).ToString() + ", TT_LIST.COL" + (i + 1).ToString() + ")";
                 if (!first)
