@@ -25,7 +25,7 @@ namespace Renraro.ListTool
         /// <summary>TTリストの作成時の、会社＋住所の最大列数</summary>
         public const int TT_LIST_MAX_COL_COUNT2 = 200;
 
-        /// <summary>分割列数の最大数(必要に応じて数值を变更して下さい)</summary>
+        /// <summary>分割列数の最大数(必要に応じて数値を変更して下さい)</summary>
         public const int COUNT_COL_MAX = 5;
 
         /// <summary>ファイル : 設定ファイル</summary>
