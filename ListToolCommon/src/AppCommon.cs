@@ -247,7 +247,7 @@ namespace Renraro.ListTool
             bool nextFlag = true;
             char moji;
             StringBuilder kanjiSj = new StringBuilder();
-            string[] tokusyu = new[] { "丁目", "丁 ", "番地", "番", "号", "地割", "線", "の", "ノ" };
+            string[] tokusyu = new[] { "丁目", "丁", "番地", "番", "号", "地割", "線", "の", "ノ" };
             Dictionary<string, string> vchange = new Dictionary<string, string>();
 
             vchange["A"] = "A0";
@@ -320,6 +320,7 @@ namespace Renraro.ListTool
                     }
                     ret.Append(moji);
                     textFlag = true;
+                    nextFlag = false;
                 }
                 else if (nowJyouken == 1)
                 { //---------------------------------------------英字

@@ -126,7 +126,6 @@ namespace Renraro.ListTool
             #region ファイルをループ
             while (true)
             {
-                lineNo++;
                 rowDatas = reader.ReadLine();
                 if (rowDatas == null)
                 {
@@ -153,6 +152,7 @@ namespace Renraro.ListTool
                     }
                 }
                 #region 1行ループ
+                lineNo++;
                 if (lineNo == 0)
                 {
                     titles = rowDatas;

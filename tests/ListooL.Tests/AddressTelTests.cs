@@ -52,6 +52,7 @@ namespace Renraro.ListTool.Tests
                     System.IO.File.Delete(P("out.csv"));
                     ListToolException ex = Assert.Throws<ListToolException>(() => Run(P("cond.listt")));
                     Assert.Equal("都道府県付与サービスでライセンス認証に失敗しました。\n都道府県は付与されません。", ex.ErrorMessage);
+                    Assert.Equal(ex.ErrorMessage, ex.Message);
                 }
                 finally
                 {
@@ -82,11 +83,16 @@ namespace Renraro.ListTool.Tests
             //  チェックデジット：1+5+0+0+0+0+1 + 3+10+5+10+2 + 14×8 = 149、19の倍数で149以上は152 → 3
             //1008994 は大口事業所（oguti=1）：住所部分なし → "1008994" ＋ D×13
             //  1+0+0+8+9+9+4 + 14×13 = 213、19の倍数で213以上は228 → 15 = E
-            string output = RunCsv("郵便番号,住所\n150-0001,東京都渋谷区神宮前三丁目5番地2号\n1008994,東京都千代田区丸の内2-7-2\n",
+            //算用数字の後の漢数字もハイフンで区切る：5番地二号 → "15000015-2"＋D×10、7+5+10+2+140 = 164 → 171 → 7
+            //「丁」だけでも漢数字を取る：三丁5番 → "15000013-5"＋D×10、7+3+10+5+140 = 165 → 171 → 6
+            string output = RunCsv("郵便番号,住所\n150-0001,東京都渋谷区神宮前三丁目5番地2号\n1008994,東京都千代田区丸の内2-7-2\n" +
+                "150-0001,東京都渋谷区神宮前5番地二号\n150-0001,東京都渋谷区神宮前三丁5番\n",
                 Col("郵便番号", "郵便番号", "is_post_code_sitei") + Col("住所", "住所", "is_address") + Col("バーコード", null, "is_barcode"), "", Huji());
             Assert.Equal("郵便番号,住所,バーコード\n" +
                 "150-0001,東京都渋谷区神宮前三丁目5番地2号,15000013-5-2DDDDDDDD3\n" +
-                "1008994,東京都千代田区丸の内2-7-2,1008994DDDDDDDDDDDDDE\n", output);
+                "1008994,東京都千代田区丸の内2-7-2,1008994DDDDDDDDDDDDDE\n" +
+                "150-0001,東京都渋谷区神宮前5番地二号,15000015-2DDDDDDDDDD7\n" +
+                "150-0001,東京都渋谷区神宮前三丁5番,15000013-5DDDDDDDDDD6\n", output);
         }
 
         private string[] Bulk(System.Func<int, string> postCode)

@@ -62,6 +62,7 @@ namespace Renraro.ListTool.Tests
             string cond = Cond(Cols(), T("option_count", 1) + T("option_count_columns", T("column", "業種")) + T("option_count_to_file", P("count.csv")));
             string badCol = Cond(Col("会社名", "会社名"),
                 T("option_filter", 1) + T("option_filter_columns", T("column", T("out_column_name", "無い列"), T("filter", "A"))), name: "filter.listt");
+            string emptyCol = Cond(Col("会社名", "会社名"), T("option_remove_dupl", 1) + T("option_remove_dupl_columns", T("column")), name: "dupl.listt");
             Write("bad.listt", "<condition><from_files>");
             Write("out.csv", "既存");
 
@@ -73,6 +74,7 @@ namespace Renraro.ListTool.Tests
                 new[] { "保存ファイルの形式が不正です。", "/Y", "bad.listt" },
                 new[] { "保存先ファイルが存在します。", cond },
                 new[] { "絞込み:列名が不正です。", "/Y", badCol },
+                new[] { ":出力列が未選択です。", "/Y", emptyCol },
             };
             foreach (string[] c in cases)
             {

@@ -78,6 +78,7 @@ namespace Renraro.ListTool.Tests
                 typeof(FormListTool).GetMethod("SaveCondition", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
             }
             Assert.NotEqual(File.ReadAllText(cond), File.ReadAllText(copy));
+            Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-8\"?>", File.ReadAllText(copy));
 
             NewProcess();   //同じ画面での2回目の実行の作業DBロックは Desktop_program_runs_twice_in_one_session で見る
             Exec(copy);

@@ -96,7 +96,8 @@ namespace Renraro.ListTool.Tests
         [InlineData(0, "A,B\n1,2\n,\n3,4\n")]
         public void Blank_rows_are_removed_only_when_asked(int remove, string expected)
         {
-            Assert.Equal(expected, RunCsv("A,B\n1,2\n,\n3,4\n", Col("A", "A") + Col("B", "B"), T("option_del_kuhaku_gyo", remove)));
+            //先頭の空行の次がタイトル行
+            Assert.Equal(expected, RunCsv("\nA,B\n1,2\n,\n3,4\n", Col("A", "A") + Col("B", "B"), T("option_del_kuhaku_gyo", remove)));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Renraro.ListTool.Tests
@@ -11,7 +12,7 @@ namespace Renraro.ListTool.Tests
         [InlineData(MatchingType.Wa, "コード,名前,金額\n1,甲,\n2,乙,200\n3,丙,300\n4,,400\n")]
         public void Matching_by_type(MatchingType type, string expected)
         {
-            Write("in1.csv", "コード,名前\n1,甲\n2,乙\n3,丙\n");
+            Write("in1.csv", "\nコード,名前\n1,甲\n2,乙\n3,丙\n");   //先頭の空行の次がタイトル行
             Write("in2.csv", "コード,金額\n2,200\n3,300\n4,400\n");
             Assert.Equal(expected, Match(type, "コード"));
         }
@@ -40,9 +41,26 @@ namespace Renraro.ListTool.Tests
         }
 
         [Fact]
+        public void Saved_matching_condition_has_a_declaration_and_missing_condition_files_fail_to_load()
+        {
+            MatchingToolCondition cond = new MatchingToolCondition { ToFile = AppCommon.GetListoolFile(P("out.csv"), "UTF-8", "CSV") };
+            cond.SaveCondition(P("m.listm"));
+            Assert.StartsWith("<?xml version=\"1.0\" encoding=\"utf-8\"?>", File.ReadAllText(P("m.listm")));
+            Assert.True(new MatchingToolCondition().LoadCondition(P("m.listm")));
+
+            Assert.False(cond.LoadCondition(P("nai.listm")));
+            Assert.Equal("指定されたファイルが存在しません。", cond.ErrorMessage);
+            Assert.False(cond.LoadCondition(P("nai/m.listm")));
+            Assert.Equal("指定されたパスが存在しません。", cond.ErrorMessage);
+            ListToolCondition listCond = new ListToolCondition();
+            Assert.False(listCond.LoadCondition(P("nai.listt"), new LicenceInfo()));
+            Assert.Equal("指定されたファイルが存在しません。", listCond.ErrorMessage);
+        }
+
+        [Fact]
         public void Jet_engine_filter_dupl_sort_count_cross_replace_and_pre()
         {
-            Write("in.csv", "会社名,業種,担当,売上,メモ\n(株)甲,卸売,佐藤,100,a b\n(株)乙,小売,鈴木,200,c d\n(株)甲,卸売,佐藤,100,a b\n丙商店,小売,佐藤,150,e f\n除外社,製造,鈴木,999,x\n");
+            Write("in.csv", "\n会社名,業種,担当,売上,メモ\n(株)甲,卸売,佐藤,100,a b\n(株)乙,小売,鈴木,200,c d\n(株)甲,卸売,佐藤,100,a b\n丙商店,小売,佐藤,150,e f\n除外社,製造,鈴木,999,x\n");
             string cond = Cond(Col("会社名", "会社名") + Col("業種", "業種") + Col("担当", "担当") + Col("売上", "売上") + Col("メモ", "メモ") + Col("件数", null, "is_count"),
                 T("option_filter", 1) + T("option_filter_columns", T("column", T("out_column_name", "業種"), T("filter", "製造"), T("type", 1))) +
                 T("option_remove_dupl", 1) + T("option_remove_dupl_columns", T("column", "会社名")) +

@@ -80,9 +80,22 @@ namespace Renraro.ListTool
             bool res = false;
 
             //条件ファイル読込
-            using (FileStream stream = File.OpenRead(path))
+            try
             {
-                res = LoadCondition(stream, licence);
+                using (FileStream stream = File.OpenRead(path))
+                {
+                    res = LoadCondition(stream, licence);
+                }
+            }
+            catch (System.IO.DirectoryNotFoundException)
+            {
+                this.ErrorMessage = "指定されたパスが存在しません。";
+                return false;
+            }
+            catch (System.IO.FileNotFoundException)
+            {
+                this.ErrorMessage = "指定されたファイルが存在しません。";
+                return false;
             }
             this.ConfigPath = path;
 
@@ -271,7 +284,7 @@ namespace Renraro.ListTool
                 foreach (XmlNode node in parentNode.ChildNodes)
                 {
                     if (node.Name != "column") { continue; }
-                    this.OptionRemoveDuplColumns.Add(node.SelectSingleNode("text()").Value);
+                    this.OptionRemoveDuplColumns.Add(node.InnerText);
                 }
             }
 
@@ -288,7 +301,7 @@ namespace Renraro.ListTool
                 foreach (XmlNode node in parentNode.ChildNodes)
                 {
                     if (node.Name != "column") { continue; }
-                    this.OptionCountColumns.Add(node.SelectSingleNode("text()").Value);
+                    this.OptionCountColumns.Add(node.InnerText);
                 }
             }
             //option_count_to_file
@@ -566,7 +579,7 @@ namespace Renraro.ListTool
                 foreach (XmlNode node in targetNode.ChildNodes)
                 {
                     if (node.Name != "in_column_name") { continue; }
-                    colInfo.SetInColumnNames(node.SelectSingleNode("text()").Value);
+                    colInfo.SetInColumnNames(node.InnerText);
                 }
             }
 
@@ -767,7 +780,7 @@ namespace Renraro.ListTool
             XmlElement cond = xml.CreateElement("condition");
 
             //宣言
-            xml.CreateXmlDeclaration("1.0", "utf-8", null);
+            xml.AppendChild(xml.CreateXmlDeclaration("1.0", "utf-8", null));
 
             //ルートノード
             xml.AppendChild(cond);

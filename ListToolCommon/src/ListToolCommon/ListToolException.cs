@@ -13,6 +13,7 @@ namespace Renraro.ListTool
 		//　コンストラクタ
 		//------------------------------------------------------------------------
         public ListToolException(string message)
+            : base(message)
 		{
 			ErrorMessage = message;
 		}

@@ -138,7 +138,6 @@ namespace Renraro.ListTool
 
             while (true)
             {
-                lineCount++;
                 rowDatas = reader.ReadLine();
 
                 if (rowDatas == null)
@@ -169,6 +168,8 @@ namespace Renraro.ListTool
                         continue;
                     }
                 }
+
+                lineCount++;
 
                 //タイトル名
                 if (lineCount == 0)

@@ -72,9 +72,22 @@ namespace Renraro.ListTool
         public bool LoadCondition(string path)
 		{
 			bool ret = false;
-			using(FileStream stream = File.OpenRead(path))
+			try
 			{
-				ret = LoadCondition(stream);
+				using(FileStream stream = File.OpenRead(path))
+				{
+					ret = LoadCondition(stream);
+				}
+			}
+			catch(DirectoryNotFoundException)
+			{
+				this.ErrorMessage = "指定されたパスが存在しません。";
+				return false;
+			}
+			catch(FileNotFoundException)
+			{
+				this.ErrorMessage = "指定されたファイルが存在しません。";
+				return false;
 			}
 			ConfigPath = path;
 			return ret;
@@ -315,7 +328,7 @@ namespace Renraro.ListTool
 			XmlDocument xmlDoc = new XmlDocument();
 
 			XmlElement element = xmlDoc.CreateElement("condition");
-			xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null);
+			xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "utf-8", null));
 			xmlDoc.AppendChild(element);
 
 			XmlElement elementMain = xmlDoc.CreateElement("from_file1");

@@ -236,7 +236,7 @@ namespace Renraro.ListTool
 					return;
 				}
 
-				if(lineNum == 0)
+				if(titleNames == null)
 				{
 					//　1行目（タイトル行）読み込み
 					titleNames = cols;

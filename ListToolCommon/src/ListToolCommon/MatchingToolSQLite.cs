@@ -194,7 +194,7 @@ namespace Renraro.ListTool
                     break;
                 }
 
-                if (lineNum == 0)
+                if (titleNames == null)
                 {
                     //　1行目（タイトル行）読み込み
                     titleNames = cols;

@@ -738,7 +738,13 @@ namespace Renraro.ListTool
 			{
 				using (Stream stream = File.OpenRead(file.FullName))
 				{
-					header = new CSVReader(stream, file.FileEncoding, file.FileType).ReadLine();
+					//マッチング処理と同じく、空行の次の行をヘッダ行とする
+					CSVReader reader = new CSVReader(stream, file.FileEncoding, file.FileType);
+					do
+					{
+						header = reader.ReadLine();
+					}
+					while (header != null && header.Length == 0);
 				}
 			}
 			catch (Exception ex)
@@ -747,7 +753,7 @@ namespace Renraro.ListTool
 				return null;
 			}
 
-			if (header == null || header.Length == 0)
+			if (header == null)
 			{
 				error = "ヘッダ行がありません。\n" + file.FullName;
 				return null;

@@ -98,7 +98,10 @@ namespace Renraro.Common
         /// <returns>リーダー</returns>
         public DbDataReader ExecuteReader(string sql)
         {
-            return CreateCommand(sql, CommandType.Text).ExecuteReader();
+            using (DbCommand command = CreateCommand(sql, CommandType.Text))
+            {
+                return command.ExecuteReader();
+            }
         }
 
         /// <summary>SELECT文を実行して最初の値を返す</summary>

@@ -265,6 +265,7 @@ public partial class FormMenu : FormBase
 		{
 		FormVersion fm = new FormVersion();
 		fm.ShowDialog(this);
+		fm.Dispose();
 
 		//ライセンス認証状況
 		CheckLicence();
@@ -275,6 +276,7 @@ public partial class FormMenu : FormBase
 		{
 		FormReleaseNote fm = new FormReleaseNote();
 		fm.ShowDialog(this);
+		fm.Dispose();
 		}
 
 	//シリアルキー入力
@@ -282,6 +284,7 @@ public partial class FormMenu : FormBase
 		{
 		FormSerial fm = new FormSerial();
 		fm.ShowDialog(this);
+		fm.Dispose();
 
 		//ライセンス認証状況
 		CheckLicence();
@@ -296,6 +299,7 @@ public partial class FormMenu : FormBase
 
 		this.Visible = false;
 		form.ShowDialog(this);
+		form.Dispose();
 		}
 
 	//マッチングツール起動
@@ -307,6 +311,7 @@ public partial class FormMenu : FormBase
 
 		this.Visible = false;
 		form.ShowDialog(this);
+		form.Dispose();
 		}
 
 	//終了

@@ -1262,7 +1262,7 @@ namespace Renraro.ListTool
 			ListToolCondition cond = new ListToolCondition();
 			bool loaded;
 
-			//LoadCondition(path)はファイルを開く時の例外を拾わない
+			//LoadCondition(path)はファイルが無い場合のほかはファイルを開く時の例外を拾わない
 			try
 			{
 				loaded = cond.LoadCondition(path, licence);
